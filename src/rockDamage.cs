@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class rockDamage : MonoBehaviour
+{ 
+    GameObject Player;
+    playerHealth playerHealth;
+
+    public int attackDamage = 1;
+
+    void Awake()
+    {
+        // Player is never assigned here, so this relies on a value set elsewhere before Awake
+        // runs.
+        playerHealth = Player.GetComponent<playerHealth>();
+    }
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        // The health check stops further damage once the player is dead.
+        if(other.gameObject.tag == "player" && playerHealth.currentHealth > 0)
+        {
+        playerHealth.TakeDamage(attackDamage);
+        }
+    }
+
+}
