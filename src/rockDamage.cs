@@ -9,8 +9,7 @@ public class rockDamage : MonoBehaviour
 
     void Awake()
     {
-        // Player is never assigned here, so this relies on a value set elsewhere before Awake
-        // runs.
+        Player = GameObject.FindWithTag("player");
         playerHealth = Player.GetComponent<playerHealth>();
     }
 
