@@ -11,7 +11,7 @@ public class Transform { public Vector2 position; public Quaternion rotation; }
 public record WaitForSeconds(float seconds);
 public static class Input { public static Dictionary<string, float> axes = new(); public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName); }
 public static class Random { static System.Random random = new(); public static int Range(int min, int max) => random.Next(min, max); }
-public class Behaviour : Component { public bool enabled = true; }
+public class Behaviour : Component { public bool enabled = true; internal bool started; }
 public class Rigidbody2D : Component { public Vector2 velocity; }
 public class Collider2D : Component { }
 
@@ -42,7 +42,7 @@ public class GameObject : Object
 public class Component : Object
 {
     public GameObject gameObject;
-    internal bool awake, started;
+    internal bool awake;
     public T GetComponent<T>() => gameObject.GetComponent<T>();
     internal void Send(string message, params object[] args) => GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, args);
     internal void Wake() { awake = true; Send("Awake"); }
