@@ -37,6 +37,7 @@ public class playerHealth : MonoBehaviour
     {
         isDead = true;
         playerMovement.enabled = false;
+        GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
     }
 
     private void OnTriggerEnter2D(Collider2D other)

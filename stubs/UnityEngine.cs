@@ -19,7 +19,7 @@ public class Object
 {
     public static GameObject Instantiate(GameObject original, Vector2 position, Quaternion rotation)
     {
-        var copy = new GameObject { tag = original.tag, transform = new Transform { position = position, rotation = rotation } };
+        var copy = new GameObject { tag = original.tag, transform = new Transform { position = position } };
         Engine.scene.Add(copy);
         copy.components = original.components.Select(c => (Component)c.MemberwiseClone()).ToList();
         copy.components.ForEach(c => { c.gameObject = copy; c.Wake(); });
