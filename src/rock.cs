@@ -37,15 +37,15 @@ public class rock : MonoBehaviour
     IEnumerator rockFall() {
         // Shadow and rock share one index so the shadow marks the exact landing spot.
         int spawnPointIndex = Random.Range(0, spawnPoints.Length);
-        GameObject gsh = Instantiate(Shadow, spawnPoints[spawnPointIndex].position, spawnPoints[spawnPointIndex].rotation);
+        GameObject shadow = Instantiate(Shadow, spawnPoints[spawnPointIndex].position, spawnPoints[spawnPointIndex].rotation);
         yield return new WaitForSeconds(ShadowTime);
-        Destroy(gsh);
-        GameObject gobj = Instantiate(Enemy, spawnPoints[spawnPointIndex].position, spawnPoints[spawnPointIndex].rotation);
+        Destroy(shadow);
+        GameObject enemy = Instantiate(Enemy, spawnPoints[spawnPointIndex].position, spawnPoints[spawnPointIndex].rotation);
         // The score counts only after the full lifetime passes, so each rock scores 2 + 10 = 12
         // seconds after it spawns.
         yield return new WaitForSeconds(lifetime);
         scoringManager.score++;
-        Destroy(gobj);
+        Destroy(enemy);
 
         yield return null;
     }
